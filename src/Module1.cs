@@ -21,13 +21,13 @@ namespace TalreTor
                                       select x).ToArray<string>()[0], "logoexcelinterface:", "", 1, -1, CompareMethod.Binary));
                 var splits = Regex.Split(input, @"\|\|\|\|\|\|\|\|\|\|");
                 var cellQueries = Regex.Split(RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(splits[1])) + "", @"\|\|\|\|\|\|\|\|\|");
-                var text1 = RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(splits[0])) + "";
+                var workbookPath = RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(splits[0])) + "";
 
                 // Open the excel instance
                 var excelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 excelApp.DisplayAlerts = false;
                 excelApp.Visible = true;
-                var workbook = excelApp.Workbooks.Open(text1);
+                var workbook = excelApp.Workbooks.Open(workbookPath);
 
                 // Go through the queries and execute them
                 foreach (string queryEntry in cellQueries)

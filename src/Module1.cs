@@ -17,8 +17,7 @@ namespace TalreTor
             try
             {
                 // Decode the URI and split it into parts
-                var input = decode64(Strings.Replace((from x in Environment.GetCommandLineArgs().Skip(1)
-                                      select x).ToArray<string>()[0], "logoexcelinterface:", "", 1, -1, CompareMethod.Binary));
+                var input = decode64(Strings.Replace(Environment.GetCommandLineArgs()[1], "logoexcelinterface:", ""));
                 var splits = Regex.Split(input, @"\|\|\|\|\|\|\|\|\|\|");
                 var cellQueries = Regex.Split(RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(splits[1])) + "", @"\|\|\|\|\|\|\|\|\|");
                 var workbookPath = RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(splits[0])) + "";
